@@ -1,0 +1,19 @@
+namespace IntroTunes
+{
+    /// <summary>
+    /// Snapshot of the playing track's details, copied out of the COM track so callers never hold a
+    /// COM reference.
+    /// </summary>
+    internal struct Trackinfo
+    {
+        public string Album;
+
+        public string Artist;
+
+        public int Duration;
+
+        public string Title;
+
+        public int TrackNumber;
+    }
+}
