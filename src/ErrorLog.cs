@@ -57,7 +57,7 @@ namespace IntroTunes
                 // and writes nothing.
                 try
                 {
-                    StaticParameters.CreateSettingDirectory();
+                    StaticParameters.CreateLocalSettingDirectory();
                     File.AppendAllText(LogFileFullPath, log, System.Text.Encoding.UTF8);
                 }
                 catch

@@ -7,7 +7,7 @@ using System.Management;
 using System.Timers;
 using iTunesLib;
 using Microsoft.Win32;
-using static Calrero.WindowsNativeFunctions;
+using Calrero.WindowsNativeFunctions;
 
 namespace IntroTunes
 {
@@ -365,7 +365,7 @@ namespace IntroTunes
                     try
                     {
                         // The OS type is detected once and cached; later ticks reuse it.
-                        if (osTypeOfThisPc == OsType.Unchecked)
+                        if (osTypeOfThisPc == OsType.UnChecked)
                         {
                             OperatingSystem osInfo = Environment.OSVersion;          // ユーザが使用している環境の情報を、OSVersion構造体として取得します
                             if (osInfo.Platform == PlatformID.Win32NT)    // ユーザの環境がCE系でない場合
@@ -580,6 +580,56 @@ namespace IntroTunes
         }
 
         public bool NowDisposing { get; private set; }
+
+        /// <summary>
+        /// iTunesのCOMオブジェクトを生成してイベントを登録する(生成済みなら何もしない)
+        /// </summary>
+        private void MakeItunesCom()
+        {
+            lock (LockKey_MakeCom)
+            {
+                if (ItunesClass != null)
+                {
+                    return;
+                }
+                var itunes = new iTunesAppClass();
+                itunes.OnQuittingEvent += itunesClass_OnQuittingEvent;
+                itunes.OnAboutToPromptUserToQuitEvent += itunes_OnAboutToPromptUserToQuitEvent;
+                itunes.OnCOMCallsEnabledEvent += itunes_OnCOMCallsEnabledEvent;
+                itunes.OnCOMCallsDisabledEvent += itunes_OnCOMCallsDisabledEvent;
+                EnableToAccessAPI = true;
+                ItunesClass = itunes;
+            }
+        }
+
+        /// <summary>
+        /// イベントの登録を解除してCOMオブジェクトを解放する(オブジェクトがなければ何もしない)
+        /// </summary>
+        private void ReleaseCom()
+        {
+            var itunes = ItunesClass;
+            if (itunes == null)
+            {
+                return;
+            }
+            NowDisposing = true;
+            try
+            {
+                itunes.OnQuittingEvent -= itunesClass_OnQuittingEvent;
+                itunes.OnAboutToPromptUserToQuitEvent -= itunes_OnAboutToPromptUserToQuitEvent;
+                itunes.OnCOMCallsEnabledEvent -= itunes_OnCOMCallsEnabledEvent;
+                itunes.OnCOMCallsDisabledEvent -= itunes_OnCOMCallsDisabledEvent;
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(itunes);
+            }
+            catch
+            {
+            }
+            finally
+            {
+                ItunesClass = null;
+                NowDisposing = false;
+            }
+        }
 
         /// <summary>
         /// 排他制御用のキーオブジェクトを生成する

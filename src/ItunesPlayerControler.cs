@@ -36,6 +36,21 @@ namespace IntroTunes
         private ItunesProcessWatchAndControl pwAndCtrl;
         #endregion
 
+        /// <summary>
+        /// プレイヤが起動したら新しいCOMオブジェクトにイベントを登録し、再生中の曲の情報を読み込む
+        /// </summary>
+        void Core_PlayerStarted(object sender, EventArgs e)
+        {
+            iTunesAppClass itunes = Core.ItunesClass;
+            if (itunes != null)
+            {
+                itunes.OnPlayerPlayEvent += itunesClass_OnPlayerPlayEvent;
+                itunes.OnPlayerStopEvent += itunesClass_OnPlayerStopEvent;
+                itunes.OnSoundVolumeChangedEvent += itunesClass_OnSoundVolumeChangedEvent;
+                GetMusicInfo();
+            }
+        }
+
         #region プレイヤの情報取得
         #region モニタリング
         public event EventHandler PlayerStateMayBeSwitched;

@@ -123,6 +123,28 @@ namespace IntroTunes
         }
 
         /// <summary>
+        /// プレイヤが起動したらデータベースの変更イベントを登録し、プレイリストの一覧を読み込む
+        /// </summary>
+        void PlProcess_PlayerStarted(object sender, EventArgs e)
+        {
+            iTunesAppClass itunes = Core.ItunesClass;
+            if (itunes != null)
+            {
+                itunes.OnDatabaseChangedEvent += itunesClass_OnDatabaseChangedEvent;
+                RenewPlayList();
+            }
+        }
+
+        void PlProcess_PlayerWillQuitSoon(object sender, EventArgs e)
+        {
+            iTunesAppClass itunes = Core.ItunesClass;
+            if (itunes != null)
+            {
+                itunes.OnDatabaseChangedEvent -= itunesClass_OnDatabaseChangedEvent;
+            }
+        }
+
+        /// <summary>
         /// プレイリスト名の一覧を返す
         /// </summary>
         public List<string> GetListOfPlayList()

@@ -27,6 +27,33 @@ namespace IntroTunes
         private ItunesProcessWatchAndControl PlProcess;
         #endregion
 
+        /// <summary>
+        /// プレイヤが起動したらデータベースの変更イベントを登録し、レーティングの表示を更新させる
+        /// </summary>
+        void PlProcess_PlayerStarted(object sender, EventArgs e)
+        {
+            iTunesAppClass itunes = Core.ItunesClass;
+            if (itunes != null)
+            {
+                itunes.OnDatabaseChangedEvent += itunesClass_OnDatabaseChangedEvent;
+                itunesClass_OnDatabaseChangedEvent(null, null);
+            }
+        }
+
+        void Core_PlayerWillQuitSoon(object sender, EventArgs e)
+        {
+            iTunesAppClass itunes = Core.ItunesClass;
+            if (itunes != null)
+            {
+                itunes.OnDatabaseChangedEvent -= itunesClass_OnDatabaseChangedEvent;
+            }
+        }
+
+        void PlProcess_PlayerWillQuitSoon(object sender, EventArgs e)
+        {
+            Core_PlayerWillQuitSoon(sender, e);
+        }
+
         #endregion
 
         #region レーティング

@@ -7,6 +7,7 @@ namespace IntroTunes
     public enum PlayerStatus
     {
         OK,
+        MayBeChanged = OK,
         ProcessIsNotStarted,
         VersionIsNotSupported,
         PlayerIsNotInstalled

@@ -4,7 +4,7 @@ namespace IntroTunes
     /// Snapshot of the playing track's details, copied out of the COM track so callers never hold a
     /// COM reference.
     /// </summary>
-    internal struct Trackinfo
+    public struct Trackinfo
     {
         public string Album;
 
