@@ -75,11 +75,12 @@ namespace IntroTunes.Tests
             string marker = Path.Combine(dir, "started");
             File.WriteAllText(player, "#!/bin/sh\ntouch '" + marker + "'\n");
             Process.Start("chmod", "+x " + player).WaitForExit();
+            // The shared player core is made before the registration, as for the other tests.
+            var field = typeof(ItunesPlayerInstanceControler).GetField("_core", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            object shared = field.GetValue(null);
             const string clsid = "{DA4F92EC-5E17-4656-9E21-0CC2DCD4AC32}";
             Registry.ClassesRoot.CreateSubKey(@"iTunes.Application\CLSID").SetValue("", clsid);
             Registry.ClassesRoot.CreateSubKey(@"CLSID\" + clsid + @"\LocalServer32").SetValue("", player);
-            var field = typeof(ItunesPlayerInstanceControler).GetField("_core", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
-            object shared = field.GetValue(null);
             try
             {
                 field.SetValue(null, new ItunesControlCore());
