@@ -13,7 +13,6 @@ namespace IntroTunes
         {
             new ErrorLog();
             Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new MainForm());
         }
     }
