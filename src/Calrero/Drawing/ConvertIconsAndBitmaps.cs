@@ -39,7 +39,7 @@ namespace Calrero.Drawing
         public Icon GetSingleSizeGrayIconFromIcon(Icon icon)
         {
             using (var bitmap = GetBitmapFromIcon(icon))
-            using (var grayBitmap = new Bitmap(ToolStripRenderer.CreateDisabledImage(bitmap)))
+            using (var grayBitmap = (Bitmap)ToolStripRenderer.CreateDisabledImage(bitmap))
             {
                 return IconFromBitmap(grayBitmap);
             }
