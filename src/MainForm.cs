@@ -362,10 +362,10 @@ namespace IntroTunes
                 {
 
                 }
-                // Hours appear only past 60 minutes. Example: 75 s shows "1:15" and 3725 s shows
-                // "1:02:05".
-                labelDstart.Text = string.Format(start.TotalMinutes > 60 ? "{0}:{1:D2}:{2:D2}" : "{1}:{2:D2}", (int)start.TotalHours, start.Minutes, start.Seconds);
-                labelDend.Text = string.Format(end.TotalMinutes > 60 ? "{0}:{1:D2}:{2:D2}" : "{1}:{2:D2}", (int)end.TotalHours, end.Minutes, end.Seconds);
+                // Hours appear from 60 minutes on. Example: 75 s shows "1:15" and 3600 s shows
+                // "1:00:00".
+                labelDstart.Text = string.Format(start.TotalMinutes >= 60 ? "{0}:{1:D2}:{2:D2}" : "{1}:{2:D2}", (int)start.TotalHours, start.Minutes, start.Seconds);
+                labelDend.Text = string.Format(end.TotalMinutes >= 60 ? "{0}:{1:D2}:{2:D2}" : "{1}:{2:D2}", (int)end.TotalHours, end.Minutes, end.Seconds);
             }
             else
             {
@@ -817,6 +817,8 @@ namespace IntroTunes
             // Taskbar button switching is stopped first, so nothing touches the taskbar while the
             // controllers are torn down.
             W7Taskbar.AllowToSwitchButtonState = false;
+            if (formPL != null && !formPL.IsDisposed)
+                DontAddDuplicateMusicInPlaylist = formPL.DontAddDuplicateMusicInPlaylist;
             SaveConfig();
             fadeCTRL.Dispose();
             Pladd.Dispose();

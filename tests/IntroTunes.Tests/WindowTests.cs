@@ -186,6 +186,8 @@ namespace IntroTunes.Tests
             var form = Open();
             ConfigOf(form).PlaylistToAdd = "お気に入り";
             ConfigOf(form).AlwaysFront = true;
+            var grouping = form.OwnedForms.OfType<FormMusicGrouping>().Single();
+            Ui.Field<CheckBox>(grouping, "checkBoxDontAddDuplicateMusicInPlaylist").Checked = true;
             form.Close();
 
             var saved = SavedConfig();
@@ -195,6 +197,7 @@ namespace IntroTunes.Tests
             form = Open(freshConfig: false);
             Assert.Equal("お気に入り", ConfigOf(form).PlaylistToAdd);
             Assert.True(form.TopMost);
+            Assert.True(ConfigOf(form).DontAddDuplicateMusicInPlaylist);
             Assert.Contains(Screen.AllScreens, s => s.WorkingArea.Contains(form.Bounds));
             form.Close();
         }
