@@ -77,9 +77,9 @@ namespace IntroTunes
         void SaveLog(Exception ex, String errorData)
         {
             if (ex == null) { return; }
-            // The UTC offset is written as sign plus hhmm, e.g. a +09:00 zone gives "+0900". Hours
-            // and Minutes are negative for negative offsets, so D2 would print "-05" after the "-"
-            // sign.
+            // The UTC offset is written as sign plus hhmm, e.g. a +09:00 zone gives "+0900" and a
+            // -05:00 zone "-0500". Hours and Minutes are negative for negative offsets, so their
+            // absolute values are printed after the sign.
             string errorString = "--------------------" +
                 Environment.NewLine + 
                 asmName +
@@ -87,8 +87,8 @@ namespace IntroTunes
                 System.DateTime.Now.ToString() +
                 " " +
                 (System.TimeZone.CurrentTimeZone.GetUtcOffset(System.DateTime.Now) < TimeSpan.Zero ? "-" : "+") +
-                string.Format("{0:D2}", System.TimeZone.CurrentTimeZone.GetUtcOffset(System.DateTime.Now).Hours) +
-                string.Format("{0:D2}", System.TimeZone.CurrentTimeZone.GetUtcOffset(System.DateTime.Now).Minutes) +
+                string.Format("{0:D2}", Math.Abs(System.TimeZone.CurrentTimeZone.GetUtcOffset(System.DateTime.Now).Hours)) +
+                string.Format("{0:D2}", Math.Abs(System.TimeZone.CurrentTimeZone.GetUtcOffset(System.DateTime.Now).Minutes)) +
                 Environment.NewLine +
                 errorData +
                 Environment.NewLine +

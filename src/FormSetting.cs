@@ -49,15 +49,17 @@ namespace IntroTunes
 		/// Pushes every stored value into the controls. Each setter raises the control's change
 		/// handler, which writes the value straight back into ConfigList, so the order of these
 		/// lines matters. RandMAX is set before RandMIN, so the min/max clamp can move one of them;
-		/// e.g. stored min 5, max 8 with controls at 1 and 2 gives max 8 first, then min 5.
+		/// e.g. stored min 5, max 8 with controls at 1 and 2 gives max 8 first, then min 5. The
+		/// stored min is read before RandMAX is set, as the clamp writes its own min into ConfigList.
 		/// </summary>
 		private void SetPalam()
 		{
 			IntroStartPosition = introControler.ConfigList.ToPlayStartPos;
 			IntroEndPosition = introControler.ConfigList.ToPlayEndPos;
 			LengthTime = introControler.ConfigList.FixedLength;		
+			int storedRandMin = introControler.ConfigList.LengthRandomMin;
 			RandMAX = introControler.ConfigList.LengthRandomMax;
-			RandMIN = introControler.ConfigList.LengthRandomMin;
+			RandMIN = storedRandMin;
 			PlayingPosition = introControler.ConfigList.PositionMode;
 			PlayLength = introControler.ConfigList.LengthMode;
 			RandMAXisInf = introControler.ConfigList.LengthRandomMaxIsInf;

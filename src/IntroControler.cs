@@ -347,10 +347,11 @@ namespace IntroTunes
                         case LengthMode.RanDom:
                             try
                             {
-                                // Random.Next excludes its upper bound. If that bound is below the
-                                // minimum an exception is thrown and the length falls back to 0.
+                                // Random.Next excludes its upper bound, so the maximum is passed as
+                                // LengthRandomMax + 1. If the bound is below the minimum an exception
+                                // is thrown and the length falls back to 0.
                                 WorkOfPlayLength = rand.Next(LengthRandomMin,
-                                    LengthRandomMaxForEnd ? WorkOfSkipEnd - WorkOfSkipStart : LengthRandomMax - 1);
+                                    LengthRandomMaxForEnd ? WorkOfSkipEnd - WorkOfSkipStart : LengthRandomMax + 1);
                             }
                             catch
                             {

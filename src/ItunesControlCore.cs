@@ -654,6 +654,7 @@ namespace IntroTunes
         public void Dispose()
         {
             isDisposed = true;
+            GC.SuppressFinalize(this);
             ItunesStartCheckTimer.Dispose();
             bool isLocked = false;
             try
@@ -671,8 +672,8 @@ namespace IntroTunes
         }
         private bool isDisposed;
         /// <summary>
-        /// The finalizer runs the full Dispose, including the 5-second lock wait and COM release,
-        /// on the finalizer thread.
+        /// Without an explicit Dispose, the finalizer runs the full Dispose, including the 5-second
+        /// lock wait and COM release, on the finalizer thread.
         /// </summary>
         ~ItunesControlCore()
         {

@@ -143,8 +143,7 @@ namespace IntroTunes
                     // The current track is fetched only to test that one exists; with no track the
                     // position reads as 0.
                     if (Core.ItunesClass != null && Core.EnableToAccessAPI && !Core.NowDisposing
-                        && (track = Core.ItunesClass.CurrentTrack) != null
-                        && Core.ItunesClass.CurrentTrack != null)
+                        && (track = Core.ItunesClass.CurrentTrack) != null)
                     {
                         try
                         {
@@ -264,9 +263,7 @@ namespace IntroTunes
                                 minfo = MusicInfoConvert.ToMusicinfo(track).Value;
                                 state.LastPlayed = track.PlayedDate;
                                 state.PlayCount = track.PlayedCount;
-                                // This reads CurrentTrack a second time; that wrapper is not the
-                                // one released in finally.
-                                newmisicId = Core.ItunesClass.CurrentTrack.trackID;
+                                newmisicId = track.trackID;
                                 this.currentTrackState = state;
                                 this._nowPlaying = minfo;
                             }

@@ -286,13 +286,14 @@ namespace IntroTunes
                             {
                                 plz = (IITUserPlaylist)pColl[i];
                                 pz = plz.Parent;
-                                // pl is reassigned on every pass, so after the loop it refers to
-                                // the last item examined, not a created playlist.
-                                name = (pl = plz).Name;
+                                name = plz.Name;
                                 if (!plz.Smart && pz == null
                                     && name.CompareTo(PlayListName) == 0
                                     && plz.SpecialKind == ITUserPlaylistSpecialKind.ITUserPlaylistSpecialKindNone)
                                 {
+                                    // pl is set only for the matching playlist, so it never refers
+                                    // to another item examined in the loop.
+                                    pl = plz;
                                     if (notAllowDuplicate && track != null && track is IITTrack)
                                     {
                                         int dbid;
@@ -321,7 +322,8 @@ namespace IntroTunes
                                         if (pl != null)
                                         {
                                             while (Marshal.ReleaseComObject(pl) != 0) ;
-                                            pl = null;
+                                            // plz is the same wrapper, released with pl.
+                                            pl = plz = null;
                                         }
                                         if (track != null)
                                         {
@@ -342,6 +344,8 @@ namespace IntroTunes
                                     result = AddTrackResult.OK;
                                     return minfo;
                                 }
+                                Marshal.ReleaseComObject(plz);
+                                if (pz != null) Marshal.ReleaseComObject(pz);
 
                             }
                             catch { }
@@ -356,8 +360,9 @@ namespace IntroTunes
                     {
                         try
                         {
-                            // The delete is attempted on whatever pl holds when creation or adding
-                            // fails; a null pl only throws into the empty catch.
+                            // The delete is attempted on the created playlist when adding to it
+                            // fails; when creation fails pl is null and only throws into the empty
+                            // catch.
                             pl.Delete();
                         }
                         catch { }

@@ -18,7 +18,8 @@ namespace IntroTunes
             directory = new Calrero.IO.SuggestSettingDirectory(StaticParameters.CompanyNameOfOrigin, StaticParameters.AppNameOfOrigin);
 
             //DPIに応じたアイコン生成クラスのインスタンス生成
-            using (Graphics g = Graphics.FromImage(new Bitmap(1, 1)))
+            using (Bitmap b = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(b))
             {
                 // Scales the 16 pixel base icon size by the screen DPI over 96; at 144 DPI this
                 // gives 24 by 24, at 96 DPI it stays 16 by 16.

@@ -455,6 +455,12 @@ namespace IntroTunes
 				PLProcessCtrl.PlayerWillQuitSoon -= new EventHandler(plp_PlayerWillQuitSoon);
 			}
 			catch { }
+
+			try
+			{
+				Pladd.PlayListRenewed -= new EventHandler(Pladd_PlayListRenewed);
+			}
+			catch { }
 		}
 
 		private void buttonClose_Click(object sender, EventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -56,9 +57,19 @@ namespace IntroTunes.Tests
             {
                 player.SwitchTo(240);
                 int length = intro.EndOfIntroOfThisTrack - intro.StartOfIntroOfThisTrack;
-                Assert.InRange(length, 10, 18);
+                Assert.InRange(length, 10, 20);
                 Assert.InRange(intro.StartOfIntroOfThisTrack, 20, 230 - length);
             }
+
+            // Both ends of the range are drawn.
+            intro.ConfigList.LengthRandomMin = 19;
+            var lengths = new SortedSet<int>();
+            for (int i = 0; i < 50; i++)
+            {
+                player.SwitchTo(240);
+                lengths.Add(intro.EndOfIntroOfThisTrack - intro.StartOfIntroOfThisTrack);
+            }
+            Assert.Equal(new[] { 19, 20 }, lengths);
 
             // Without an upper limit the length may take the whole window.
             intro.ConfigList.PositionMode = PositionMode.FromStart;

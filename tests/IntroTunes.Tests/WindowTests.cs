@@ -142,13 +142,19 @@ namespace IntroTunes.Tests
             fixedLength.Value = 15;
             Ui.Click(setting, "buttonSave_Click");
             fixedLength.Value = 25;
+            Ui.Field<NumericUpDown>(setting, "numericUpDownRandMAX").Value = 5;
+            Ui.Field<NumericUpDown>(setting, "numericUpDownRandMIN").Value = 3;
             Ui.Click(setting, "buttonSave_Click");
             Assert.Equal(25, SavedConfig().Preset.Single(p => p.Name == "短め").FixedLength);
 
             fixedLength.Value = 40;
+            Ui.Field<NumericUpDown>(setting, "numericUpDownRandMIN").Value = 30;
             Ui.Call(setting, "listBoxPreset_KeyDown", setting, new KeyEventArgs(Keys.Return));
             Assert.Equal(25, config.FixedLength);
             Assert.Equal(25, fixedLength.Value);
+            // The preset's range comes back whole, though its maximum is below the minimum shown.
+            Assert.Equal(3, config.LengthRandomMin);
+            Assert.Equal(5, config.LengthRandomMax);
 
             Ui.Click(setting, "buttonDelete_Click");
             Assert.Empty(config.Preset);
