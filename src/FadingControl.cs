@@ -298,7 +298,7 @@ namespace IntroTunes
                     double value;
                     double timecut;
 
-                    timecut = (0.05D / (double)palam.time);
+                    timecut = 0.05D / palam.time;
 
                     threadtimer.Start();
 

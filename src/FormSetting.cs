@@ -488,14 +488,12 @@ namespace IntroTunes
 		/// A null selection does nothing. The values are copied into ConfigList first, and SetPalam
 		/// then refreshes the controls from it.
 		/// </summary>
-		private void PresetLoad(IntroConditionSetting TargetObject)
+		private void PresetLoad(IntroConditionSetting PresetSetting)
 		{
-			if (TargetObject == null)
+			if (PresetSetting == null)
 			{
 				return;
 			}
-
-			IntroConditionSetting PresetSetting = TargetObject;
 
 			#region 読込
 			introControler.ConfigList.FadeInTime = PresetSetting.FadeInTime;

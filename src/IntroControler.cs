@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System;
 using System.Timers;
 using System.Diagnostics;
-using IntroTunes;
 
 namespace IntroTunes
 {

@@ -132,8 +132,6 @@ namespace IntroTunes
             ItunesCheckingLockObject = GetLockKeyObject();
 
             InstalledItunes = true;
-            var itnesProcessChecker = new Process();
-            itnesProcessChecker.EnableRaisingEvents = true;
 
             PathOfItunes = null;
 

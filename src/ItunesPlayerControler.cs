@@ -354,12 +354,10 @@ namespace IntroTunes
                 {
                     try
                     {
-                        Int32? lskd;
                         lock (LockKey_Volume_Get)
                         {
-                            lskd = (Core.ItunesClass.SoundVolume);
+                            return Core.ItunesClass.SoundVolume;
                         }
-                        return lskd;
                     }
                     catch { }
                 }

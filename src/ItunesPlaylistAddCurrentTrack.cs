@@ -68,14 +68,11 @@ namespace IntroTunes
                 objs = (object[,])deletedObjectIDs;
                 for (Int32 i = 0; i < objs.GetLength(0); i++)
                 {
-                    object tmp = null;
-                    object tmp2 = objs[i, 3];
-                    tmp = objs[i, 1];
-                    if ((Int32)tmp2 == 0
-                              && (Int32)tmp != 0)
+                    if ((Int32)objs[i, 3] == 0
+                              && (Int32)objs[i, 1] != 0)
                     {
                         if (pid == 0)
-                            pid = (Int32)tmp;
+                            pid = (Int32)objs[i, 1];
                         else if (pid != 0)
                             //同時に複数プレイリスト操作をすると乱れる
                             return;
@@ -95,14 +92,11 @@ namespace IntroTunes
                 objs = (object[,])changedObjectIDs;
                 for (Int32 i = 0; i < objs.GetLength(0); i++)
                 {
-                    object tmp = null;
-                    object tmp2 = objs[i, 3];
-                    tmp = objs[i, 1];
-                    if ((Int32)tmp2 == 0
-                                    && (Int32)tmp != 0)
+                    if ((Int32)objs[i, 3] == 0
+                                    && (Int32)objs[i, 1] != 0)
                     {
                         if (pid == 0)
-                            pid = (Int32)tmp;
+                            pid = (Int32)objs[i, 1];
                         else if (pid != 0)
                             //同時に複数プレイリスト操作をすると乱れる
                             return;

@@ -210,7 +210,7 @@ namespace IntroTunes
                         track = Core.ItunesClass.CurrentTrack;
 
                         // Returns 0 both for unrated tracks and when the rating cannot be read.
-                        val = (track.Rating);
+                        val = track.Rating;
                     }
                     catch { }
                     finally

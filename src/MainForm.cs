@@ -29,7 +29,7 @@ namespace IntroTunes
             PLCtrl = new ItunesPlayerControler((ItunesProcessWatchAndControl)PLProcessCtrl);
             // This is null when the controller lacks the extended interface. In that case the
             // last-played and play-count labels are left as they are.
-            PLCtrl1 = PLCtrl is IPlayerControlExtended1 ? (IPlayerControlExtended1)PLCtrl : null;
+            PLCtrl1 = PLCtrl as IPlayerControlExtended1;
             introCTRL = new IntroControler(PLCtrl, PLProcessCtrl);
             introCTRL.MusicPlayingInfoAndStateRefleshed += new EventHandler(introCTRL_MusicPlayingInfoAndStateRefleshed);
             this.Icon = Properties.Resources.IconIntroTunes5;
@@ -477,7 +477,7 @@ namespace IntroTunes
 
                     buttonPlayPause.Enabled = false;
                     一時停止PToolStripMenuItem.Enabled = false;
-                    buttonPlayPause.Image = 一時停止PToolStripMenuItem.Image = (Image)StaticParameters.ConvertIconsAndImages.GetBitmapFromIcon(IconsAndBitmapsCache.PlayerIcon);
+                    buttonPlayPause.Image = 一時停止PToolStripMenuItem.Image = StaticParameters.ConvertIconsAndImages.GetBitmapFromIcon(IconsAndBitmapsCache.PlayerIcon);
                     W7Taskbar.SwitchButtonPlayerCantControl();
                 }
                 else if (PlyrStatus == PlayerStatus.PlayerIsNotInstalled)
@@ -498,7 +498,7 @@ namespace IntroTunes
 
                     buttonPlayPause.Enabled = false;
                     一時停止PToolStripMenuItem.Enabled = false;
-                    buttonPlayPause.Image = 一時停止PToolStripMenuItem.Image = (Image)StaticParameters.ConvertIconsAndImages.GetBitmapFromIcon(IconsAndBitmapsCache.PlayerIcon);
+                    buttonPlayPause.Image = 一時停止PToolStripMenuItem.Image = StaticParameters.ConvertIconsAndImages.GetBitmapFromIcon(IconsAndBitmapsCache.PlayerIcon);
                     W7Taskbar.SwitchButtonPlayerCantControl();
                 }
                 else if (PlyrStatus == PlayerStatus.OK)
@@ -552,7 +552,7 @@ namespace IntroTunes
                 一時停止PToolStripMenuItem.Text = buttonPlayPause.Text = "起動(&P)";
                 ControlButtonEnabled(false);
                 一時停止PToolStripMenuItem.Image = buttonPlayPause.Image =
-                    (Image)StaticParameters.ConvertIconsAndImages.GetBitmapFromIcon(IconsAndBitmapsCache.PlayerIcon);
+                    StaticParameters.ConvertIconsAndImages.GetBitmapFromIcon(IconsAndBitmapsCache.PlayerIcon);
             }
             else
             {
@@ -561,7 +561,7 @@ namespace IntroTunes
                 {
                     一時停止PToolStripMenuItem.Text = buttonPlayPause.Text = "一時停止(&P)";
                     一時停止PToolStripMenuItem.Image = buttonPlayPause.Image =
-                        (Image)StaticParameters.ConvertIconsAndImages.GetBitmapFromIcon(IconsAndBitmapsCache.Pause);
+                        StaticParameters.ConvertIconsAndImages.GetBitmapFromIcon(IconsAndBitmapsCache.Pause);
 
                     W7Taskbar.SwitchButtonPlayerButtonPlayState();
                 }
@@ -569,7 +569,7 @@ namespace IntroTunes
                 {
                     一時停止PToolStripMenuItem.Text = buttonPlayPause.Text = "再生(&P)";
                     一時停止PToolStripMenuItem.Image = buttonPlayPause.Image =
-                        (Image)StaticParameters.ConvertIconsAndImages.GetBitmapFromIcon(IconsAndBitmapsCache.Play);
+                        StaticParameters.ConvertIconsAndImages.GetBitmapFromIcon(IconsAndBitmapsCache.Play);
 
                     W7Taskbar.SwitchButtonPlayerButtonPauseState();
                 }
@@ -807,8 +807,8 @@ namespace IntroTunes
                     // 225, X 112 gives 10 + 60 * 112 / 224 = 40. The last pixel (X = Width - 1)
                     // lands exactly on Maximum.
                     PLCtrl.PlayingPosition = progressBarSeek.Minimum + (int)
-                        ((decimal)barLength *
-                        ((decimal)e.X / ((decimal)(progressBarSeek.Width - 1))));
+                        (barLength *
+                        ((decimal)e.X / (progressBarSeek.Width - 1)));
                 }
             }
         }
@@ -866,8 +866,7 @@ namespace IntroTunes
                 if (WindowState == FormWindowState.Normal)
                 {
                     introCTRL.ConfigList.LocationOfMainWindow = Location;
-                    var size = Size;
-                    introCTRL.ConfigList.SizeOfMainWindow = size;
+                    introCTRL.ConfigList.SizeOfMainWindow = Size;
                 }
         }
 

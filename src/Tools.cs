@@ -82,8 +82,7 @@ namespace IntroTunes
 				return;
 			}
 
-			Trackinfo? info = null;
-			info = itRateCtrl.SetCurrentTrackRating(rate);
+			Trackinfo? info = itRateCtrl.SetCurrentTrackRating(rate);
 
 			if (!info.HasValue)
 			{
