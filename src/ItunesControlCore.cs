@@ -114,11 +114,6 @@ namespace IntroTunes
         /// </summary>
         private OsType osTypeOfThisPc;
 
-        /// <summary>
-        /// Created but never locked on in the shown code; Dispose uses LockKey_MakeCom instead.
-        /// </summary>
-        private object disposingLockKey = new object();
-
         private Process runnningItunesProcess;
 
         public event EventHandler PlayerStarted;

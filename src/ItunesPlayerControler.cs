@@ -22,9 +22,6 @@ namespace IntroTunes
             LockKey_NowPlaying = Core.GetLockKeyObject();
             LockKey_PlayerPlayeve = Core.GetLockKeyObject();
             LockKey_PlayingPosition = Core.GetLockKeyObject();
-            // LockKey_SetPosition is assigned twice; the second object replaces the first before
-            // any use.
-            LockKey_SetPosition= Core.GetLockKeyObject();
             LockKey_TrackSwitch = Core.GetLockKeyObject();
             LockKey_Volume_Get= Core.GetLockKeyObject();
             LockKey_Volume_Set= Core.GetLockKeyObject();
@@ -385,15 +382,11 @@ namespace IntroTunes
                                         Core.ItunesClass.SoundVolume = 100;
                                     else if (value < 0)
                                     {
-                                        // The nested lock re-enters the same monitor on this
-                                        // thread, so it does not deadlock.
-                                        lock(LockKey_Volume_Set)
                                         Core.ItunesClass.SoundVolume = 0;
                                     }
                                     else
                                     {
-                                        lock (LockKey_Volume_Set)
-                                            Core.ItunesClass.SoundVolume = value.Value;
+                                        Core.ItunesClass.SoundVolume = value.Value;
                                     }
                                 }
                             }

@@ -86,7 +86,6 @@ namespace IntroTunes
                 return;
             }
 
-            pid = 0;
             if (changedObjectIDs != null)
             {
                 objs = (object[,])changedObjectIDs;

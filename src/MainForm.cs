@@ -44,7 +44,6 @@ namespace IntroTunes
             Pladd = new ItunesPlaylistAddCurrentTrack((ItunesProcessWatchAndControl)PLProcessCtrl);
 
             iRateControl = new ItunesRateControl((ItunesProcessWatchAndControl)PLProcessCtrl);
-            Application.Idle += Application_Idle; ;
 
             timer.Interval = 90;
 
@@ -273,7 +272,7 @@ namespace IntroTunes
             }
             else
             {
-                formSetting.Activate();;
+                formSetting.Activate();
             }
         }
 
