@@ -313,7 +313,7 @@ namespace IntroTunes
                                 {
                                     value = 0;
                                 }
-                                CalledFrom.FadingVolumeMultiple = CurbedMultiple(value);
+                                CalledFrom.FadingVolumeMultiple = CurvedMultiple(value);
                                 threadtimer.Join();
                             }
                             //キャンセルされるまで待機
@@ -344,7 +344,7 @@ namespace IntroTunes
                                 {
                                     value = 1;
                                 }
-                                CalledFrom.FadingVolumeMultiple = CurbedMultiple(value);
+                                CalledFrom.FadingVolumeMultiple = CurvedMultiple(value);
                             }
                             break;
                     }
@@ -359,18 +359,18 @@ namespace IntroTunes
         /// <summary>フェード時間をカーブに合わせた値に設定する。</summary>
         /// <param name="linearValue">直線的な値</param>
         /// <returns>曲線に合わせた値</returns>
-        private double CurbedMultiple(double linearValue)
+        private double CurvedMultiple(double linearValue)
         {
-            double Multiplere;
+            double curveBase;
                 if (volCtrl != null)
                 {
-                    Multiplere = 0.28 * volCtrl.Volume + 2;
+                    curveBase = 0.28 * volCtrl.Volume + 2;
                 }
                 else
-                    Multiplere = 30;
+                    curveBase = 30;
                 // Exponential curve with base b, mapping 0 to 0 and 1 to 1; b grows with volume,
                 // e.g. volume 100 gives b = 30 and at x = 0.5, (sqrt 30 - 1)/29 is about 0.15.
-                return (Math.Pow(Multiplere,linearValue) - 1) / (Multiplere - 1);
+                return (Math.Pow(curveBase,linearValue) - 1) / (curveBase - 1);
         }
 
         private struct CrossFadePalam

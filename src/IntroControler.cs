@@ -14,9 +14,9 @@ namespace IntroTunes
         private IPlayerControl TargetPlayer;
         private PlayerStatus currentStatus;
         /// <summary>コードが入っているエリアが同時に動かないように</summary>
-        private object stateCheckkLock = new object();
+        private object stateCheckLock = new object();
 
-        private bool _thisTrackIsIntoMode;
+        private bool _thisTrackIsIntroMode;
 
         private System.Timers.Timer GoingNextReturnTimer = new System.Timers.Timer(3000);
         private bool enabled;
@@ -33,7 +33,7 @@ namespace IntroTunes
             // VersionIsNotSupported are returned without further checks.
             get
             {
-                lock (stateCheckkLock)
+                lock (stateCheckLock)
                 {
                     if (currentStatus == PlayerStatus.MayBeChanged ||
                         currentStatus == PlayerStatus.ProcessIsNotStarted)
@@ -165,7 +165,7 @@ namespace IntroTunes
 
         public bool ThisTrackIsIntroMode
         {
-            get { return _thisTrackIsIntoMode; }
+            get { return _thisTrackIsIntroMode; }
         }
 
         public bool Enabled
@@ -278,9 +278,9 @@ namespace IntroTunes
                     // the seek to 0 is under way; the poller clears it once the position is
                     // non-zero or 1 s has passed.
                     seekingHead = true;
-                    swForSeekeingHead.Restart();
+                    swForSeekingHead.Restart();
                 }
-                this._thisTrackIsIntoMode = false;
+                this._thisTrackIsIntroMode = false;
                 this._startOfIntroOfThisTrack = 0;
                 this._endOfIntroOfThisTrack = TargetPlayer.InfoOfPlayingTrack.HasValue?
                     TargetPlayer.InfoOfPlayingTrack.Value.Duration : 0;
@@ -401,13 +401,13 @@ namespace IntroTunes
                     _endOfIntroOfThisTrack = NowPlayingTrack.Value.Duration;
                     TargetPlayer.PlayingPosition = _startOfIntroOfThisTrack;
                     _endOfIntroOfThisTrack = WorkOfSkipEnd;
-                    _thisTrackIsIntoMode = true;
+                    _thisTrackIsIntroMode = true;
                 }
                 else
                 {
                     _endOfIntroOfThisTrack = NowPlayingTrack.Value.Duration;
                     _startOfIntroOfThisTrack = 0;
-                    _thisTrackIsIntoMode = false;
+                    _thisTrackIsIntroMode = false;
                 }
             }
             else
@@ -424,7 +424,7 @@ namespace IntroTunes
 
         Timer timer = new Timer();
         bool switchAllow = true;
-        Stopwatch swForSeekeingHead = new Stopwatch();
+        Stopwatch swForSeekingHead = new Stopwatch();
 
         void timer_Elapsed(object sender, ElapsedEventArgs e)
         {
@@ -444,10 +444,10 @@ namespace IntroTunes
                         int playerPlayingPosition = TargetPlayer.PlayingPosition;
                         //0だったらまだTrackTrat中
                         if (playerPlayingPosition != 0
-                            || (swForSeekeingHead.IsRunning && swForSeekeingHead.ElapsedMilliseconds >= 1000))
+                            || (swForSeekingHead.IsRunning && swForSeekingHead.ElapsedMilliseconds >= 1000))
                         {
                             seekingHead = false;
-                            swForSeekeingHead.Reset();
+                            swForSeekingHead.Reset();
                         }
 
                         if (playerPlayingPosition > EndOfIntroOfThisTrack &&

@@ -114,7 +114,7 @@ namespace IntroTunes
         /// </summary>
         private OsType osTypeOfThisPc;
 
-        private Process runnningItunesProcess;
+        private Process runningItunesProcess;
 
         public event EventHandler PlayerStarted;
 
@@ -265,14 +265,14 @@ namespace IntroTunes
             // itunes.ApplicationへのCOMクラスのIDを堀に行く
             try
             {
-                using (var hklm = RegistryKey.OpenBaseKey(RegistryHive.ClassesRoot, toSelectView))
+                using (var classesRoot = RegistryKey.OpenBaseKey(RegistryHive.ClassesRoot, toSelectView))
                 {
                     string itunesAppClsId = null;
 
-                    if (hklm != null)
+                    if (classesRoot != null)
                     {
 
-                        using (RegistryKey hk = hklm.OpenSubKey(appId + @"\" + "CLSID"))
+                        using (RegistryKey hk = classesRoot.OpenSubKey(appId + @"\" + "CLSID"))
                         {
                             if (hk != null)
                             {
@@ -283,7 +283,7 @@ namespace IntroTunes
                         // CLSID\{DA4F92EC-5E17-4656-9E21-0CC2DCD4AC32}\LocalServer32へと堀に行く
                         if (!string.IsNullOrEmpty(itunesAppClsId))
                         {
-                            using (RegistryKey hk = hklm.OpenSubKey(comClsids + itunesAppClsId + localServer32Path))
+                            using (RegistryKey hk = classesRoot.OpenSubKey(comClsids + itunesAppClsId + localServer32Path))
                             {
                                 if (hk != null)
                                 {
@@ -431,11 +431,11 @@ namespace IntroTunes
                             // literal. The last matching row wins.
                             case OsType.WinXpX64:   // 64bitでのXP
                                                    // 64ビットから32ビットのプロセス情報を取得するにはSystem.Diagnostics.Process経由だと上手くいかないのでWMI経由で取得する
-                                using (var serchForwMmi = new ManagementObjectSearcher(
+                                using (var wmiSearcher = new ManagementObjectSearcher(
                                     @"SELECT * FROM Win32_Process WHERE ExecutablePath = '" +
                                     PathOfItunes.Replace(@"\", @"\\").Replace("'", @"\'") + @"' AND SessionId = '" + Process.GetCurrentProcess().SessionId + "'"))
                                 {
-                                    using (var entries = serchForwMmi.Get())
+                                    using (var entries = wmiSearcher.Get())
                                     {
                                         foreach (System.Management.ManagementObject mo in entries)
                                         {
@@ -478,7 +478,7 @@ namespace IntroTunes
                         }
                         if (prs != null && !prs.HasExited)
                         {
-                            runnningItunesProcess = prs;
+                            runningItunesProcess = prs;
                             prs.Exited += prs_Exited;
                             // Exited is subscribed before EnableRaisingEvents is set so that an
                             // exit right after enabling is not missed.
@@ -522,12 +522,12 @@ namespace IntroTunes
             }
             try
             {
-                runnningItunesProcess.Dispose();
+                runningItunesProcess.Dispose();
             }
             catch
             {
             }
-            runnningItunesProcess = null;
+            runningItunesProcess = null;
         }
         /// <summary>
         /// COMアクセスが有効状態かどうか

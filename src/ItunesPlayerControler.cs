@@ -20,7 +20,7 @@ namespace IntroTunes
             LockKey_SetPosition = Core.GetLockKeyObject();
             LockKey_GetMusicInfo= Core.GetLockKeyObject();
             LockKey_NowPlaying = Core.GetLockKeyObject();
-            LockKey_PlayerPlayeve = Core.GetLockKeyObject();
+            LockKey_PlayerEvent = Core.GetLockKeyObject();
             LockKey_PlayingPosition = Core.GetLockKeyObject();
             LockKey_TrackSwitch = Core.GetLockKeyObject();
             LockKey_Volume_Get= Core.GetLockKeyObject();
@@ -28,7 +28,7 @@ namespace IntroTunes
         }
         #endregion
 
-        #region Core, DBControl, and pwAndCtrl
+        #region Core and pwAndCtrl
         private ItunesControlCore Core;
         private ItunesProcessWatchAndControl pwAndCtrl;
         #endregion
@@ -81,7 +81,7 @@ namespace IntroTunes
         /// Forces PlayingTrackSwitched on the next GetMusicInfo even when the track ID is
         /// unchanged, such as a restart of the same track.
         /// </summary>
-        private Boolean TracChanged = false;
+        private Boolean TrackChanged = false;
 
         int CTRLcount = 0;
 
@@ -102,7 +102,7 @@ namespace IntroTunes
                     }
                     // Seeking to zero keeps the track ID, so the flag is what makes listeners
                     // refresh.
-                    this.TracChanged = true;
+                    this.TrackChanged = true;
                     GetMusicInfo();
                 }
                 catch { }
@@ -177,7 +177,7 @@ namespace IntroTunes
             get { return this._nowPlaying; }
         }
 
-        ItunesPlayerInstanceExclusionKey LockKey_PlayerPlayeve;
+        ItunesPlayerInstanceExclusionKey LockKey_PlayerEvent;
 
         /// <summary>
         /// Stop with no track, or stopped at position 0, is treated as a track change, so info is
@@ -185,7 +185,7 @@ namespace IntroTunes
         /// </summary>
         private void itunesClass_OnPlayerStopEvent(object iTrack)
         {
-            lock (this.LockKey_PlayerPlayeve)
+            lock (this.LockKey_PlayerEvent)
             {
                 IITTrack track = null;
                 try
@@ -193,7 +193,7 @@ namespace IntroTunes
                     track = Core.ItunesClass.CurrentTrack;
                     if (track == null || PlayingPosition == 0)
                     {
-                        this.TracChanged = true;
+                        this.TrackChanged = true;
                         this.GetMusicInfo();
                     }
                     if (PlayerStateMayBeSwitched != null)
@@ -220,7 +220,7 @@ namespace IntroTunes
                 {
                     // Play events arriving while the player reports stopped are ignored.
                     if (Core.ItunesClass.PlayerState != ITPlayerState.ITPlayerStateStopped)
-                        lock (LockKey_PlayerPlayeve)
+                        lock (LockKey_PlayerEvent)
                         {
                             GetMusicInfo();
                             if (PlayerStateMayBeSwitched != null)
@@ -236,12 +236,12 @@ namespace IntroTunes
         ItunesPlayerInstanceExclusionKey LockKey_GetMusicInfo;
         /// <summary>
         /// Refreshes the cached track info and state, then raises PlayingTrackSwitched when the
-        /// track ID differs or TracChanged is set. With no track or a read failure the cache
+        /// track ID differs or TrackChanged is set. With no track or a read failure the cache
         /// becomes null and the ID 0.
         /// </summary>
         private void GetMusicInfo()
         {
-            Int32 newmisicId = this.playingmusicID;
+            Int32 newMusicId = this.playingmusicID;
 
             if (Core.ItunesClass != null && Core.EnableToAccessAPI && !Core.NowDisposing)
             {
@@ -260,7 +260,7 @@ namespace IntroTunes
                                 minfo = MusicInfoConvert.ToMusicinfo(track).Value;
                                 state.LastPlayed = track.PlayedDate;
                                 state.PlayCount = track.PlayedCount;
-                                newmisicId = track.trackID;
+                                newMusicId = track.trackID;
                                 this.currentTrackState = state;
                                 this._nowPlaying = minfo;
                             }
@@ -268,14 +268,14 @@ namespace IntroTunes
                             {
                                 this._nowPlaying = null;
                                 currentTrackState = null;
-                                newmisicId = 0;
+                                newMusicId = 0;
                             }
                         }
                         else
                         {
                             this._nowPlaying = null;
                             this.currentTrackState = null;
-                            newmisicId = 0;
+                            newMusicId = 0;
                         }
                     }
                     finally
@@ -289,18 +289,18 @@ namespace IntroTunes
                 }
             }
 
-            // TracChanged is cleared only when a handler exists, so a change seen with no
+            // TrackChanged is cleared only when a handler exists, so a change seen with no
             // subscriber is still reported to the first one added.
-            if (newmisicId != this.playingmusicID || TracChanged)
+            if (newMusicId != this.playingmusicID || TrackChanged)
             {
                 if (PlayingTrackSwitched != null)
                 {
                     PlayingTrackSwitched(this, new EventArgs());
-                    TracChanged = false;
+                    TrackChanged = false;
                 }
             }
             // Stored after the comparison so the next call compares against this track.
-            this.playingmusicID = newmisicId;
+            this.playingmusicID = newMusicId;
         }
 
         /// <summary>
@@ -413,7 +413,7 @@ namespace IntroTunes
                     {
                         Core.ItunesClass.NextTrack();
                     }
-                    this.TracChanged = true;
+                    this.TrackChanged = true;
                     GetMusicInfo();
                 }
                 catch { }
@@ -433,7 +433,7 @@ namespace IntroTunes
                     {
                         Core.ItunesClass.PreviousTrack();
                     }
-                    this.TracChanged = true;
+                    this.TrackChanged = true;
                     GetMusicInfo();
                 }
                 catch { }

@@ -184,32 +184,32 @@ namespace IntroTunes
                     // leaving a partial list that still replaces the old one.
                     for (Int32 i = 1; i <= pColl.Count && !this._disposed && _continue; i++)
                     {
-                        IITUserPlaylist plz = null;
-                        IITUserPlaylist pz = null;
+                        IITUserPlaylist playlist = null;
+                        IITUserPlaylist parent = null;
                         String name = null;
                         try
                         {
                             // Items that are not user playlists throw on the cast and are skipped
                             // by the inner catch.
-                            plz = (IITUserPlaylist)pColl[i];
-                           pz = plz.Parent;
-                            name = plz.Name;
-                            if (plz.SpecialKind == ITUserPlaylistSpecialKind.ITUserPlaylistSpecialKindNone
-                                && !plz.Smart && pz == null)
+                            playlist = (IITUserPlaylist)pColl[i];
+                           parent = playlist.Parent;
+                            name = playlist.Name;
+                            if (playlist.SpecialKind == ITUserPlaylistSpecialKind.ITUserPlaylistSpecialKindNone
+                                && !playlist.Smart && parent == null)
                                 list.Add(name);
                         }
                         catch { }
                         finally
                         {
-                            if (plz != null)
+                            if (playlist != null)
                             {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(plz);
-                                plz = null;
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(playlist);
+                                playlist = null;
                             }
-                            if (pz != null)
+                            if (parent != null)
                             {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(pz);
-                                pz = null;
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(parent);
+                                parent = null;
                             }
                         }
                     }
@@ -270,23 +270,23 @@ namespace IntroTunes
                         pColl = library.Playlists;
                         for (Int32 i = 1; i <= pColl.Count; i++)
                         {
-                            IITUserPlaylist plz = null;
-                            IITUserPlaylist pz = null;
+                            IITUserPlaylist playlist = null;
+                            IITUserPlaylist parent = null;
                             String name = null;
 
 
                             try
                             {
-                                plz = (IITUserPlaylist)pColl[i];
-                                pz = plz.Parent;
-                                name = plz.Name;
-                                if (!plz.Smart && pz == null
+                                playlist = (IITUserPlaylist)pColl[i];
+                                parent = playlist.Parent;
+                                name = playlist.Name;
+                                if (!playlist.Smart && parent == null
                                     && name.CompareTo(PlayListName) == 0
-                                    && plz.SpecialKind == ITUserPlaylistSpecialKind.ITUserPlaylistSpecialKindNone)
+                                    && playlist.SpecialKind == ITUserPlaylistSpecialKind.ITUserPlaylistSpecialKindNone)
                                 {
                                     // pl is set only for the matching playlist, so it never refers
                                     // to another item examined in the loop.
-                                    pl = plz;
+                                    pl = playlist;
                                     if (notAllowDuplicate && track != null && track is IITTrack)
                                     {
                                         int dbid;
@@ -315,30 +315,30 @@ namespace IntroTunes
                                         if (pl != null)
                                         {
                                             while (Marshal.ReleaseComObject(pl) != 0) ;
-                                            // plz is the same wrapper, released with pl.
-                                            pl = plz = null;
+                                            // playlist is the same wrapper, released with pl.
+                                            pl = playlist = null;
                                         }
                                         if (track != null)
                                         {
                                             while (Marshal.ReleaseComObject(track) != 0) ;
                                             track = null;
                                         }
-                                        if (plz != null)
+                                        if (playlist != null)
                                         {
-                                            Marshal.ReleaseComObject(plz);
-                                            plz = null;
+                                            Marshal.ReleaseComObject(playlist);
+                                            playlist = null;
                                         }
-                                        if (pz != null)
+                                        if (parent != null)
                                         {
-                                            Marshal.ReleaseComObject(pz);
-                                            pz = null;
+                                            Marshal.ReleaseComObject(parent);
+                                            parent = null;
                                         }
                                     }
                                     result = AddTrackResult.OK;
                                     return minfo;
                                 }
-                                Marshal.ReleaseComObject(plz);
-                                if (pz != null) Marshal.ReleaseComObject(pz);
+                                Marshal.ReleaseComObject(playlist);
+                                if (parent != null) Marshal.ReleaseComObject(parent);
 
                             }
                             catch { }

@@ -22,7 +22,7 @@ namespace IntroTunes
 
             rateCtrlExclusion = Core.GetLockKeyObject();
         }
-        #region Core, DBControl, and pwAndCtrl
+        #region Core and PlProcess
         private ItunesControlCore Core;
         private ItunesProcessWatchAndControl PlProcess;
         #endregion

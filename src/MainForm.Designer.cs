@@ -93,7 +93,7 @@ namespace IntroTunes
             this.progressBarSeek.Size = new System.Drawing.Size(225, 14);
             this.progressBarSeek.TabIndex = 1;
             this.toolTipProgressBarInfo.SetToolTip(this.progressBarSeek, "クリックしてシーク");
-            this.progressBarSeek.MouseClick += new System.Windows.Forms.MouseEventHandler(this.progressBarState_MouseClick);
+            this.progressBarSeek.MouseClick += new System.Windows.Forms.MouseEventHandler(this.progressBarSeek_MouseClick);
             // 
             // labelMusicInfoAlbum
             // 

@@ -337,9 +337,9 @@ namespace IntroTunes
         {
             ShowingMessage status;
             Trackinfo? InfoState = PLCtrl.InfoOfPlayingTrack;
-            PlayerStatus PlyrStatus = introCTRL.CurrentPlayerState;
+            PlayerStatus playerStatus = introCTRL.CurrentPlayerState;
 
-            if (InfoState != null && PlyrStatus == PlayerStatus.OK)
+            if (InfoState != null && playerStatus == PlayerStatus.OK)
             {
                 status = ShowingMessage.TrackInfo;
 
@@ -368,7 +368,7 @@ namespace IntroTunes
             }
             else
             {
-                switch (PlyrStatus)
+                switch (playerStatus)
                 {
                     case PlayerStatus.VersionIsNotSupported:
                         status = ShowingMessage.VersionError;
@@ -413,9 +413,9 @@ namespace IntroTunes
         {
 
             Trackinfo? InfoState = PLCtrl.InfoOfPlayingTrack;
-            PlayerStatus PlyrStatus = introCTRL.CurrentPlayerState;
+            PlayerStatus playerStatus = introCTRL.CurrentPlayerState;
 
-            if (InfoState != null && PlyrStatus == PlayerStatus.OK)
+            if (InfoState != null && playerStatus == PlayerStatus.OK)
             {
                 MusicInfobuf = InfoState.Value;
 
@@ -426,8 +426,8 @@ namespace IntroTunes
                 labelMusicInfoArtist.Text = MusicInfobuf.Artist;
 
                 {
-                    var TrackState = PLCtrl1!=null? PLCtrl1.StateOfPlayingTrack : null;
-                    if (TrackState != null)
+                    var trackState = PLCtrl1!=null? PLCtrl1.StateOfPlayingTrack : null;
+                    if (trackState != null)
                     {
                         DateTime todayStart = DateTime.Now.Date;
                         // Measured from tomorrow's midnight, so any play earlier today gives Days
@@ -435,17 +435,17 @@ namespace IntroTunes
                         // timestamp at or after tomorrow's midnight gives no zero or negative
                         // suffix.
                         TimeSpan dateDiff = todayStart.AddDays(1) -// ひとまず切っておいた日付で計算
-                            TrackState.Value.LastPlayed;
+                            trackState.Value.LastPlayed;
                         // A LastPlayed equal to OA date 0 is treated as never played and leaves
                         // the date empty.
                         labelLastPlay.Text = "最終再生: " +
-                            (TrackState.Value.LastPlayed != DateTime.FromOADate(0) ?
-                            TrackState.Value.LastPlayed.ToString("G", //general
+                            (trackState.Value.LastPlayed != DateTime.FromOADate(0) ?
+                            trackState.Value.LastPlayed.ToString("G", //general
  new CultureInfo("ja-JP"))
                         + (dateDiff <= TimeSpan.Zero ? "" : " (" + (dateDiff.Days > 0 ?
                             dateDiff.Days + "日前" : "今日") + ")")
                             : "");
-                        int playCount = TrackState.Value.PlayCount;
+                        int playCount = trackState.Value.PlayCount;
                         // A play count of 0 leaves the number blank rather than showing "0".
                         labelPlayCount.Text = "再生回数: " + (playCount != 0 ? playCount.ToString() : "");
                     }
@@ -456,7 +456,7 @@ namespace IntroTunes
             }
             else
             {
-                if (PlyrStatus == PlayerStatus.VersionIsNotSupported)
+                if (playerStatus == PlayerStatus.VersionIsNotSupported)
                 {
                     labelMusicInfoAlbum.Text = "iTunesバージョンエラー";
                     labelMusicInfoTrack.Text = "このソフトを終了してから";
@@ -479,7 +479,7 @@ namespace IntroTunes
                     buttonPlayPause.Image = 一時停止PToolStripMenuItem.Image = StaticParameters.ConvertIconsAndImages.GetBitmapFromIcon(IconsAndBitmapsCache.PlayerIcon);
                     W7Taskbar.SwitchButtonPlayerCantControl();
                 }
-                else if (PlyrStatus == PlayerStatus.PlayerIsNotInstalled)
+                else if (playerStatus == PlayerStatus.PlayerIsNotInstalled)
                 {
                     labelMusicInfoAlbum.Text = "iTunes認識エラー";
                     labelMusicInfoTrack.Text = "このソフトを終了してから";
@@ -500,7 +500,7 @@ namespace IntroTunes
                     buttonPlayPause.Image = 一時停止PToolStripMenuItem.Image = StaticParameters.ConvertIconsAndImages.GetBitmapFromIcon(IconsAndBitmapsCache.PlayerIcon);
                     W7Taskbar.SwitchButtonPlayerCantControl();
                 }
-                else if (PlyrStatus == PlayerStatus.OK)
+                else if (playerStatus == PlayerStatus.OK)
                 {
                     labelMusicInfoAlbum.Text = "再生中の曲はありません";
                     labelMusicInfoTrack.Text = "";
@@ -537,7 +537,7 @@ namespace IntroTunes
 
                     buttonPlayPause.Enabled = true;
                     一時停止PToolStripMenuItem.Enabled = true;
-                    W7Taskbar.SwitchButtonPlayerNotStareted();
+                    W7Taskbar.SwitchButtonPlayerNotStarted();
                 }
                 labelMusicInfoTrackNo.Text = "";
                 labelBy.Text = "";
@@ -546,7 +546,7 @@ namespace IntroTunes
 
             // An unsupported player version is handled like a stopped player. The main button
             // offers to start the player, and the other controls are disabled.
-            if (!running || PlyrStatus == PlayerStatus.VersionIsNotSupported)
+            if (!running || playerStatus == PlayerStatus.VersionIsNotSupported)
             {
                 一時停止PToolStripMenuItem.Text = buttonPlayPause.Text = "起動(&P)";
                 ControlButtonEnabled(false);
@@ -794,7 +794,7 @@ namespace IntroTunes
             }
         }
 
-        private void progressBarState_MouseClick(object sender, MouseEventArgs e)
+        private void progressBarSeek_MouseClick(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
@@ -841,10 +841,10 @@ namespace IntroTunes
             // A one-shot 500 ms delay after the first show. It then lets the taskbar buttons
             // change and forces a redraw so they get the current play state. Elapsed runs on a
             // pool thread, so it only sets flags.
-            System.Timers.Timer thumbnailToobarLoadTimer = new System.Timers.Timer(500) { AutoReset = false };
-            thumbnailToobarLoadTimer.Elapsed += SetLoadThumbnailToolbar;
+            System.Timers.Timer thumbnailToolbarLoadTimer = new System.Timers.Timer(500) { AutoReset = false };
+            thumbnailToolbarLoadTimer.Elapsed += SetLoadThumbnailToolbar;
 
-            thumbnailToobarLoadTimer.Start();
+            thumbnailToolbarLoadTimer.Start();
             if (introCTRL.ConfigList.ShowPanelOfPlayList)
                 ShowFormPL();
             if (introCTRL.ConfigList.ShowPanelOfSetIntroCondition)
@@ -869,7 +869,7 @@ namespace IntroTunes
                 }
         }
 
-        #region Menu Strip enents
+        #region Menu Strip events
 
         private void バージョン情報AToolStripMenuItem_Click(object sender, EventArgs e)
         {

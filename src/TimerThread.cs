@@ -12,9 +12,9 @@ namespace IntroTunes
         System.Timers.Timer TimerThreading;
         AutoResetEvent ARE = new AutoResetEvent(false);
 
-        public TimerThread(int ElapseIntrevalByms)
+        public TimerThread(int ElapseIntervalByMs)
         {
-            TimerThreading = new System.Timers.Timer(ElapseIntrevalByms);
+            TimerThreading = new System.Timers.Timer(ElapseIntervalByMs);
             TimerThreading.AutoReset = true;
             TimerThreading.Elapsed += new ElapsedEventHandler(TimerThreading_Elapsed);
             TimerThreading.Enabled = true;

@@ -122,7 +122,7 @@ namespace IntroTunes
             }
         }
 
-        public void SwitchButtonPlayerNotStareted()
+        public void SwitchButtonPlayerNotStarted()
         {
             lock (lockKey)
             {
