@@ -184,17 +184,17 @@ namespace IntroTunes
 
         private int FadeInTime
         {
-            get { return IntroCTRL.ConfigList.FadeInTime; }
+            get { return IntroCTRL.Config.FadeInTime; }
         }
 
         private int FadeOutTime
         {
-            get { return IntroCTRL.ConfigList.FadeOutTime; }
+            get { return IntroCTRL.Config.FadeOutTime; }
         }
 
         private bool Enabled
         {
-            get { return IntroCTRL.ConfigList.FadingEnabled; }
+            get { return IntroCTRL.Config.FadingEnabled; }
         }
 
         public void DoFade(DirectionOfFade direction, int time)

@@ -10,7 +10,7 @@ using System.Threading;
 namespace IntroTunes
 {
 	/// <summary>
-	/// Dialog that edits introControler.ConfigList directly. Each control handler writes through at
+	/// Dialog that edits introControler.Config directly. Each control handler writes through at
 	/// once, so there is no apply or cancel step, and closing keeps whatever was changed.
 	/// </summary>
 	internal class FormSetting : Form
@@ -32,7 +32,7 @@ namespace IntroTunes
 			Called = parentForm;
 
 			// プリセットリストボックス
-			listBoxPreset.DataSource = introControler.ConfigList.Preset;
+			listBoxPreset.DataSource = introControler.Config.Preset;
 			// An empty DisplayMember makes the list box show each preset by its ToString().
 			listBoxPreset.DisplayMember = "";
 
@@ -47,25 +47,25 @@ namespace IntroTunes
 		#region コントロールイベント
 		/// <summary>
 		/// Pushes every stored value into the controls. Each setter raises the control's change
-		/// handler, which writes the value straight back into ConfigList, so the order of these
+		/// handler, which writes the value straight back into Config, so the order of these
 		/// lines matters. RandMAX is set before RandMIN, so the min/max clamp can move one of them;
 		/// e.g. stored min 5, max 8 with controls at 1 and 2 gives max 8 first, then min 5. The
-		/// stored min is read before RandMAX is set, as the clamp writes its own min into ConfigList.
+		/// stored min is read before RandMAX is set, as the clamp writes its own min into Config.
 		/// </summary>
 		private void SetPalam()
 		{
-			IntroStartPosition = introControler.ConfigList.ToPlayStartPos;
-			IntroEndPosition = introControler.ConfigList.ToPlayEndPos;
-			LengthTime = introControler.ConfigList.FixedLength;		
-			int storedRandMin = introControler.ConfigList.LengthRandomMin;
-			RandMAX = introControler.ConfigList.LengthRandomMax;
+			IntroStartPosition = introControler.Config.ToPlayStartPos;
+			IntroEndPosition = introControler.Config.ToPlayEndPos;
+			LengthTime = introControler.Config.FixedLength;		
+			int storedRandMin = introControler.Config.LengthRandomMin;
+			RandMAX = introControler.Config.LengthRandomMax;
 			RandMIN = storedRandMin;
-			PlayingPosition = introControler.ConfigList.PositionMode;
-			PlayLength = introControler.ConfigList.LengthMode;
-			RandMAXisInf = introControler.ConfigList.LengthRandomMaxIsInf;
-			XFadeSecondsOfStart = introControler.ConfigList.FadeInTime;
-			XFadeSecondsOfEnd = introControler.ConfigList.FadeOutTime;
-			XFade = introControler.ConfigList.FadingEnabled;
+			PlayingPosition = introControler.Config.PositionMode;
+			PlayLength = introControler.Config.LengthMode;
+			RandMAXisInf = introControler.Config.LengthRandomMaxIsInf;
+			XFadeSecondsOfStart = introControler.Config.FadeInTime;
+			XFadeSecondsOfEnd = introControler.Config.FadeOutTime;
+			XFade = introControler.Config.FadingEnabled;
 		}
 
 		private void radioButtonFromStart_CheckedChanged(object sender, EventArgs e)
@@ -73,7 +73,7 @@ namespace IntroTunes
 			// 再生範囲の基準
 			if (radioButtonFromStart.Checked)
 			{
-				introControler.ConfigList.PositionMode = PositionMode.FromStart;
+				introControler.Config.PositionMode = PositionMode.FromStart;
 			}
 		}
 
@@ -82,7 +82,7 @@ namespace IntroTunes
 			// 再生範囲の基準
 			if (radioButtonToEnd.Checked)
 			{
-				introControler.ConfigList.PositionMode = PositionMode.ToEnd;
+				introControler.Config.PositionMode = PositionMode.ToEnd;
 			}
 		}
 
@@ -91,7 +91,7 @@ namespace IntroTunes
 			// 再生範囲の基準
 			if (radioButtonPositionRDM.Checked)
 			{
-				introControler.ConfigList.PositionMode = PositionMode.RanDom;
+				introControler.Config.PositionMode = PositionMode.RanDom;
 			}
 		}
 
@@ -100,7 +100,7 @@ namespace IntroTunes
 			// 再生時間の基準
 			if (radioButtonPlayAll.Checked)
 			{
-				introControler.ConfigList.LengthMode = LengthMode.NotSet;
+				introControler.Config.LengthMode = LengthMode.NotSet;
 			}
 		}
 
@@ -109,7 +109,7 @@ namespace IntroTunes
 			// 再生時間の基準
 			if (radioButtonFixed.Checked)
 			{
-				introControler.ConfigList.LengthMode = LengthMode.SetLength;
+				introControler.Config.LengthMode = LengthMode.SetLength;
 			}
 		}
 
@@ -118,32 +118,32 @@ namespace IntroTunes
 			// 再生時間の基準
 			if (radioButtonLengthRDM.Checked)
 			{
-				introControler.ConfigList.LengthMode = LengthMode.RanDom;
+				introControler.Config.LengthMode = LengthMode.RanDom;
 			}
 		}
 
 		private void numericUpDownStartPosition_ValueChanged(object sender, EventArgs e)
 		{
 			// 再生範囲
-			introControler.ConfigList.ToPlayStartPos = (int)numericUpDownStartPosition.Value;
+			introControler.Config.ToPlayStartPos = (int)numericUpDownStartPosition.Value;
 		}
 
 		private void numericUpDownEndPosition_ValueChanged(object sender, EventArgs e)
 		{
 			// 再生範囲
-			introControler.ConfigList.ToPlayEndPos = (int)numericUpDownEndPosition.Value;
+			introControler.Config.ToPlayEndPos = (int)numericUpDownEndPosition.Value;
 		}
 
 		private void numericUpDownLengthTime_ValueChanged(object sender, EventArgs e)
 		{
 			// 再生時間
-			introControler.ConfigList.FixedLength = (int)numericUpDownLengthTime.Value;
+			introControler.Config.FixedLength = (int)numericUpDownLengthTime.Value;
 		}
 
 		private void checkBoxRandMAXisInf_CheckedChanged(object sender, EventArgs e)
 		{
 			// 再生時間
-			introControler.ConfigList.LengthRandomMaxIsInf = checkBoxRandMAXisInf.Checked;
+			introControler.Config.LengthRandomMaxIsInf = checkBoxRandMAXisInf.Checked;
 		}
 
 		private void numericUpDownRandMIN_ValueChanged(object sender, EventArgs e)
@@ -156,7 +156,7 @@ namespace IntroTunes
 				numericUpDownRandMAX.Value = numericUpDownRandMIN.Value + 1;
 			}
 
-			introControler.ConfigList.LengthRandomMin = (int)numericUpDownRandMIN.Value;
+			introControler.Config.LengthRandomMin = (int)numericUpDownRandMIN.Value;
 		}
 
 		private void numericUpDownRandMAX_ValueChanged(object sender, EventArgs e)
@@ -170,25 +170,25 @@ namespace IntroTunes
 				numericUpDownRandMIN.Value = numericUpDownRandMAX.Value - 1;
 			}
 
-			introControler.ConfigList.LengthRandomMax = (int)numericUpDownRandMAX.Value;
+			introControler.Config.LengthRandomMax = (int)numericUpDownRandMAX.Value;
 		}
 
 		private void numericUpDownXFadeSecondsOfStart_ValueChanged(object sender, EventArgs e)
 		{
 			// 擬似フェード
-			introControler.ConfigList.FadeInTime = (int)numericUpDownXFadeSecondsOfStart.Value;
+			introControler.Config.FadeInTime = (int)numericUpDownXFadeSecondsOfStart.Value;
 		}
 
 		private void numericUpDownXFadeSecondOfEnd_ValueChanged(object sender, EventArgs e)
 		{
 			// 擬似フェード
-			introControler.ConfigList.FadeOutTime = (int)numericUpDownXFadeSecondsOfEnd.Value;
+			introControler.Config.FadeOutTime = (int)numericUpDownXFadeSecondsOfEnd.Value;
 		}
 
 		private void checkBoxXFade_CheckedChanged(object sender, EventArgs e)
 		{
 			// 擬似フェード
-			introControler.ConfigList.FadingEnabled = checkBoxXFade.Checked;
+			introControler.Config.FadingEnabled = checkBoxXFade.Checked;
 		}
 		#endregion
 
@@ -263,7 +263,7 @@ namespace IntroTunes
 				}
 			}
 			// Values outside the three known modes leave the radio buttons as they are, so
-			// ConfigList keeps its current mode.
+			// Config keeps its current mode.
 			set
 			{
 				switch (value)
@@ -379,8 +379,8 @@ namespace IntroTunes
 			// form's current bounds. StartPosition is Manual, so the Location set here is the one
 			// that is used.
 			this.Location = BetterWindowRectangleCalculate.GetBetterWindowRectangle(new Rectangle(location.X, location.Y, this.Width, this.Height)).Location;
-			// Stores the dialog size in ConfigList.
-			introControler.ConfigList.SizeOfSettingPanel = this.Size;
+			// Stores the dialog size in Config.
+			introControler.Config.SizeOfSettingPanel = this.Size;
 		}
 
 		private void FormSetting_Activated(object sender, EventArgs e)
@@ -390,7 +390,7 @@ namespace IntroTunes
 
 		private void tabControlSettings_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			introControler.ConfigList.OpeningTabPage = tabControlSettings.SelectedIndex;
+			introControler.Config.OpeningTabPage = tabControlSettings.SelectedIndex;
 		}
 
 
@@ -414,17 +414,17 @@ namespace IntroTunes
 
 			IntroConditionSetting PresetSetting = new IntroConditionSetting();
 			#region 値の設定
-			PresetSetting.FadeInTime = introControler.ConfigList.FadeInTime;
-			PresetSetting.FadeOutTime = introControler.ConfigList.FadeOutTime;
-			PresetSetting.FadingEnabled = introControler.ConfigList.FadingEnabled;
-			PresetSetting.FixedLength = introControler.ConfigList.FixedLength;
-			PresetSetting.LengthMode = introControler.ConfigList.LengthMode;
-			PresetSetting.LengthRandomMax = introControler.ConfigList.LengthRandomMax;
-			PresetSetting.LengthRandomMaxIsInf = introControler.ConfigList.LengthRandomMaxIsInf;
-			PresetSetting.LengthRandomMin = introControler.ConfigList.LengthRandomMin;
-			PresetSetting.PositionMode = introControler.ConfigList.PositionMode;
-			PresetSetting.ToPlayEndPos = introControler.ConfigList.ToPlayEndPos;
-			PresetSetting.ToPlayStartPos = introControler.ConfigList.ToPlayStartPos;
+			PresetSetting.FadeInTime = introControler.Config.FadeInTime;
+			PresetSetting.FadeOutTime = introControler.Config.FadeOutTime;
+			PresetSetting.FadingEnabled = introControler.Config.FadingEnabled;
+			PresetSetting.FixedLength = introControler.Config.FixedLength;
+			PresetSetting.LengthMode = introControler.Config.LengthMode;
+			PresetSetting.LengthRandomMax = introControler.Config.LengthRandomMax;
+			PresetSetting.LengthRandomMaxIsInf = introControler.Config.LengthRandomMaxIsInf;
+			PresetSetting.LengthRandomMin = introControler.Config.LengthRandomMin;
+			PresetSetting.PositionMode = introControler.Config.PositionMode;
+			PresetSetting.ToPlayEndPos = introControler.Config.ToPlayEndPos;
+			PresetSetting.ToPlayStartPos = introControler.Config.ToPlayStartPos;
 			PresetSetting.Name = Name;
 
 			#endregion
@@ -432,11 +432,11 @@ namespace IntroTunes
 			//名前セットアップ
 
 			//登録されている名前で登録されていたら名前の登録を削除
-			foreach (IntroConditionSetting T in introControler.ConfigList.Preset)
+			foreach (IntroConditionSetting T in introControler.Config.Preset)
 			{
 				if (T.Name == PresetSetting.Name)
 				{
-					introControler.ConfigList.Preset.Remove(T);
+					introControler.Config.Preset.Remove(T);
 					// Leaving the loop right after Remove avoids going on enumerating a collection
 					// that has just been changed.
 					break;
@@ -444,10 +444,10 @@ namespace IntroTunes
 			}
 
 			//登録                    
-			introControler.ConfigList.Preset.Add(PresetSetting);
+			introControler.Config.Preset.Add(PresetSetting);
 
 			//セットアップ
-			listBoxPreset.DataSource = introControler.ConfigList.Preset.ToArray();
+			listBoxPreset.DataSource = introControler.Config.Preset.ToArray();
 			listBoxPreset.SelectedItem = PresetSetting;
 
 			// The new preset is only written to disk by this call. A failed save is swallowed, so
@@ -468,7 +468,7 @@ namespace IntroTunes
 			IntroConditionSetting PresetSetting = null;
 
 			//登録されている名前を検索
-			foreach (IntroConditionSetting T in introControler.ConfigList.Preset)
+			foreach (IntroConditionSetting T in introControler.Config.Preset)
 			{
 				if (T.Name == Name)
 				{
@@ -485,7 +485,7 @@ namespace IntroTunes
 		}
 
 		/// <summary>
-		/// A null selection does nothing. The values are copied into ConfigList first, and SetPalam
+		/// A null selection does nothing. The values are copied into Config first, and SetPalam
 		/// then refreshes the controls from it.
 		/// </summary>
 		private void PresetLoad(IntroConditionSetting PresetSetting)
@@ -496,17 +496,17 @@ namespace IntroTunes
 			}
 
 			#region 読込
-			introControler.ConfigList.FadeInTime = PresetSetting.FadeInTime;
-			introControler.ConfigList.FadeOutTime = PresetSetting.FadeOutTime;
-			introControler.ConfigList.FadingEnabled = PresetSetting.FadingEnabled;
-			introControler.ConfigList.FixedLength = PresetSetting.FixedLength;
-			introControler.ConfigList.LengthMode = PresetSetting.LengthMode;
-			introControler.ConfigList.LengthRandomMax = PresetSetting.LengthRandomMax;
-			introControler.ConfigList.LengthRandomMaxIsInf = PresetSetting.LengthRandomMaxIsInf;
-			introControler.ConfigList.LengthRandomMin = PresetSetting.LengthRandomMin;
-			introControler.ConfigList.PositionMode = PresetSetting.PositionMode;
-			introControler.ConfigList.ToPlayEndPos = PresetSetting.ToPlayEndPos;
-			introControler.ConfigList.ToPlayStartPos = PresetSetting.ToPlayStartPos;
+			introControler.Config.FadeInTime = PresetSetting.FadeInTime;
+			introControler.Config.FadeOutTime = PresetSetting.FadeOutTime;
+			introControler.Config.FadingEnabled = PresetSetting.FadingEnabled;
+			introControler.Config.FixedLength = PresetSetting.FixedLength;
+			introControler.Config.LengthMode = PresetSetting.LengthMode;
+			introControler.Config.LengthRandomMax = PresetSetting.LengthRandomMax;
+			introControler.Config.LengthRandomMaxIsInf = PresetSetting.LengthRandomMaxIsInf;
+			introControler.Config.LengthRandomMin = PresetSetting.LengthRandomMin;
+			introControler.Config.PositionMode = PresetSetting.PositionMode;
+			introControler.Config.ToPlayEndPos = PresetSetting.ToPlayEndPos;
+			introControler.Config.ToPlayStartPos = PresetSetting.ToPlayStartPos;
 			#endregion
 			//値のセットアップ
 			SetPalam();
@@ -533,7 +533,7 @@ namespace IntroTunes
 			IntroConditionSetting PresetSetting = null;
 
 			//登録されている名前を検索
-			foreach (IntroConditionSetting T in introControler.ConfigList.Preset)
+			foreach (IntroConditionSetting T in introControler.Config.Preset)
 			{
 				if (T.Name == Name)
 				{
@@ -556,10 +556,10 @@ namespace IntroTunes
 		{
 			if (TargetObject != null)
 			{
-				introControler.ConfigList.Preset.Remove(TargetObject);
+				introControler.Config.Preset.Remove(TargetObject);
 
 				//セットアップ
-				listBoxPreset.DataSource = introControler.ConfigList.Preset.ToArray();
+				listBoxPreset.DataSource = introControler.Config.Preset.ToArray();
 			}
 			listBoxPreset.SelectedItem = null;
 
@@ -607,7 +607,7 @@ namespace IntroTunes
 				if (locked)
 				{
 					StaticParameters.CreateSettingDirectory();
-					this.configSaverLoader.Save(this.introControler.ConfigList);
+					this.configSaverLoader.Save(this.introControler.Config);
 				}
 			}
 			catch

@@ -79,7 +79,7 @@ namespace IntroTunes
 
         Config _conf;
 
-        public Config ConfigList
+        public Config Config
         {
             set
             {
@@ -95,7 +95,7 @@ namespace IntroTunes
         {
             get
             {
-                return ConfigList.LengthMode;
+                return Config.LengthMode;
             }
         }
 
@@ -103,7 +103,7 @@ namespace IntroTunes
         {
             get
             {
-                return ConfigList.PositionMode;
+                return Config.PositionMode;
             }
         }
 
@@ -111,7 +111,7 @@ namespace IntroTunes
         {
             get
             {
-                return ConfigList.FixedLength;
+                return Config.FixedLength;
             }
         }
 
@@ -119,7 +119,7 @@ namespace IntroTunes
         {
             get
             {
-                return ConfigList.LengthRandomMin;
+                return Config.LengthRandomMin;
             }
         }
 
@@ -127,7 +127,7 @@ namespace IntroTunes
         {
             get
             {
-                return ConfigList.LengthRandomMax;
+                return Config.LengthRandomMax;
             }
         }
 
@@ -135,7 +135,7 @@ namespace IntroTunes
         {
             get
             {
-                return ConfigList.ToPlayEndPos;
+                return Config.ToPlayEndPos;
             }
         }
 
@@ -143,7 +143,7 @@ namespace IntroTunes
         {
             get
             {
-                return ConfigList.ToPlayStartPos;
+                return Config.ToPlayStartPos;
             }
         }
 
@@ -151,7 +151,7 @@ namespace IntroTunes
         { 
             get
             {
-                return ConfigList.LengthRandomMaxIsInf;
+                return Config.LengthRandomMaxIsInf;
             }
         }
 
@@ -160,7 +160,7 @@ namespace IntroTunes
 
         private System.Collections.Generic.List<IntroConditionSetting> IntroSettingConfig
         {
-            get { return ConfigList.Preset; }
+            get { return Config.Preset; }
         }
 
         public bool ThisTrackIsIntroMode

@@ -146,14 +146,14 @@ namespace IntroTunes
         {
             get
             {
-                if (introCTRL != null && introCTRL.ConfigList != null)
-                    return introCTRL.ConfigList.PlaylistToAdd;
+                if (introCTRL != null && introCTRL.Config != null)
+                    return introCTRL.Config.PlaylistToAdd;
                 return null;
             }
             set
             {
-                if (introCTRL != null && introCTRL.ConfigList != null)
-                    introCTRL.ConfigList.PlaylistToAdd = value;
+                if (introCTRL != null && introCTRL.Config != null)
+                    introCTRL.Config.PlaylistToAdd = value;
             }
         }
 
@@ -161,12 +161,12 @@ namespace IntroTunes
         {
             get
             {
-                return introCTRL != null && introCTRL.ConfigList != null && introCTRL.ConfigList.DontAddDuplicateMusicInPlaylist;
+                return introCTRL != null && introCTRL.Config != null && introCTRL.Config.DontAddDuplicateMusicInPlaylist;
             }
             set
             {
-                if (introCTRL != null && introCTRL.ConfigList != null)
-                    introCTRL.ConfigList.DontAddDuplicateMusicInPlaylist = value;
+                if (introCTRL != null && introCTRL.Config != null)
+                    introCTRL.Config.DontAddDuplicateMusicInPlaylist = value;
             }
         }
 
@@ -175,7 +175,7 @@ namespace IntroTunes
         private void ShowFormPL()
         {
             // The flag is set even when the panel already exists and is only activated.
-            introCTRL.ConfigList.ShowPanelOfPlayList = true;
+            introCTRL.Config.ShowPanelOfPlayList = true;
             if (formPL == null || formPL.IsDisposed)
             {
                 formPL = new FormMusicGrouping(this, Pladd, iRateControl, PLCtrl, PLProcessCtrl, introCTRL);
@@ -187,9 +187,9 @@ namespace IntroTunes
                 this.AddOwnedForm(formPL);
                 // An empty saved size means the panel was never placed before. It then opens just
                 // below the main window.
-                if (!introCTRL.ConfigList.SizeOfPlayListPanel.IsEmpty)
+                if (!introCTRL.Config.SizeOfPlayListPanel.IsEmpty)
                 {
-                    formPL.Location = introCTRL.ConfigList.LocationOfPlayListPanel;
+                    formPL.Location = introCTRL.Config.LocationOfPlayListPanel;
                 }
                 else
                 {
@@ -213,8 +213,8 @@ namespace IntroTunes
             // never persisted.
             if (formPL.WindowState == FormWindowState.Normal)
             {
-                introCTRL.ConfigList.LocationOfPlayListPanel = formPL.Location;
-                introCTRL.ConfigList.SizeOfPlayListPanel = formPL.Size;
+                introCTRL.Config.LocationOfPlayListPanel = formPL.Location;
+                introCTRL.Config.SizeOfPlayListPanel = formPL.Size;
             }
         }
 
@@ -235,14 +235,14 @@ namespace IntroTunes
             // launch.
             if (e.CloseReason == CloseReason.UserClosing)
             {
-                introCTRL.ConfigList.ShowPanelOfPlayList = false;
+                introCTRL.Config.ShowPanelOfPlayList = false;
             }
 
         }
 
         private void ShowFormSetting()
         {
-            introCTRL.ConfigList.ShowPanelOfSetIntroCondition = true;
+            introCTRL.Config.ShowPanelOfSetIntroCondition = true;
             // The panel is created once and reused. It is recreated only after it has been
             // disposed by closing.
             if (formSetting == null || formSetting.IsDisposed)
@@ -250,13 +250,13 @@ namespace IntroTunes
                 formSetting = new FormSetting(this, introCTRL, dataSave);
                 formSetting.FormClosed += new FormClosedEventHandler(formSetting_FormClosed);
                 formSetting.LocationChanged += formSetting_LocationChanged;
-                formSetting.SelectedTab = introCTRL.ConfigList.OpeningTabPage;
+                formSetting.SelectedTab = introCTRL.Config.OpeningTabPage;
                 this.AddOwnedForm(formSetting);
                 // An empty saved size likewise places the setting panel at the main window's right
                 // edge.
-                if (!introCTRL.ConfigList.SizeOfSettingPanel.IsEmpty)
+                if (!introCTRL.Config.SizeOfSettingPanel.IsEmpty)
                 {
-                    formSetting.Location = introCTRL.ConfigList.LocationOfSettingPanel;
+                    formSetting.Location = introCTRL.Config.LocationOfSettingPanel;
                 }
                 else
                 {
@@ -282,8 +282,8 @@ namespace IntroTunes
             // serves as the "has been placed" marker.
             if (formSetting.WindowState == FormWindowState.Normal)
             {
-                introCTRL.ConfigList.LocationOfSettingPanel = formSetting.Location;
-                introCTRL.ConfigList.SizeOfSettingPanel = formSetting.Size;
+                introCTRL.Config.LocationOfSettingPanel = formSetting.Location;
+                introCTRL.Config.SizeOfSettingPanel = formSetting.Size;
             }
         }
 
@@ -291,7 +291,7 @@ namespace IntroTunes
         {
             if (e.CloseReason == CloseReason.UserClosing)
             {
-                introCTRL.ConfigList.ShowPanelOfSetIntroCondition = false;
+                introCTRL.Config.ShowPanelOfSetIntroCondition = false;
             }
         }
         private void SystemEvents_SessionEnding(
@@ -630,7 +630,7 @@ namespace IntroTunes
                 if (lockIsTaken)
                 {
                     StaticParameters.CreateSettingDirectory();
-                    loader.Save(introCTRL.ConfigList);
+                    loader.Save(introCTRL.Config);
                 }
             }
             catch
@@ -653,25 +653,25 @@ namespace IntroTunes
             {
                 try
                 {
-                    introCTRL.ConfigList = dataSave.Load();
+                    introCTRL.Config = dataSave.Load();
                 }
                 catch
                 {
-                    introCTRL.ConfigList = new Config();
+                    introCTRL.Config = new Config();
                 }
             }
             else
             {
-                introCTRL.ConfigList = new Config();
+                introCTRL.Config = new Config();
             }
-            ConfigChecker.CheckConfig(introCTRL.ConfigList);
-            SetInitPalam(introCTRL.ConfigList);
+            ConfigChecker.CheckConfig(introCTRL.Config);
+            SetInitPalam(introCTRL.Config);
         }
         private void SetInitPalam(Config Palam)
         {
-            常に手前に表示AToolStripMenuItem.Checked = introCTRL.ConfigList.AlwaysFront;
-            曲の情報IToolStripMenuItem.Checked = introCTRL.ConfigList.ShowTrackInfo;
-            過去の再生PToolStripMenuItem.Checked = introCTRL.ConfigList.ShowPastPlayInfo;
+            常に手前に表示AToolStripMenuItem.Checked = introCTRL.Config.AlwaysFront;
+            曲の情報IToolStripMenuItem.Checked = introCTRL.Config.ShowTrackInfo;
+            過去の再生PToolStripMenuItem.Checked = introCTRL.Config.ShowPastPlayInfo;
             RenewFormPanelShowing();
 
             RenewFormTopMost();
@@ -681,8 +681,8 @@ namespace IntroTunes
             if (!Palam.SizeOfMainWindow.IsEmpty)
             {
                 this.StartPosition = FormStartPosition.Manual;
-                var x = introCTRL.ConfigList.LocationOfMainWindow.X;
-                var y = introCTRL.ConfigList.LocationOfMainWindow.Y;
+                var x = introCTRL.Config.LocationOfMainWindow.X;
+                var y = introCTRL.Config.LocationOfMainWindow.Y;
                 Rectangle rect =
                     Calrero.Forms.BetterWindowRectangleCalculate.GetBetterWindowRectangle(
                         new Rectangle(x,y,Width,Height));
@@ -696,9 +696,9 @@ namespace IntroTunes
             LoadConfig();
             // The current location and size are written back at once, so the next save has values
             // even if the window is never moved.
-            introCTRL.ConfigList.LocationOfMainWindow = Location;
+            introCTRL.Config.LocationOfMainWindow = Location;
 
-            introCTRL.ConfigList.SizeOfMainWindow = Size;
+            introCTRL.Config.SizeOfMainWindow = Size;
         }
 
         private void trackBarVolume_Scroll(object sender, EventArgs e)
@@ -772,11 +772,11 @@ namespace IntroTunes
             // recreates them.
             if (formPL != null && !formPL.IsDisposed)
                 formPL.TopMost =
-                    introCTRL.ConfigList.AlwaysFront;
+                    introCTRL.Config.AlwaysFront;
             if (formSetting != null && !formSetting.IsDisposed)
                 formSetting.TopMost =
-                    introCTRL.ConfigList.AlwaysFront;
-            TopMost = introCTRL.ConfigList.AlwaysFront;
+                    introCTRL.Config.AlwaysFront;
+            TopMost = introCTRL.Config.AlwaysFront;
         }
 
 
@@ -845,9 +845,9 @@ namespace IntroTunes
             thumbnailToolbarLoadTimer.Elapsed += SetLoadThumbnailToolbar;
 
             thumbnailToolbarLoadTimer.Start();
-            if (introCTRL.ConfigList.ShowPanelOfPlayList)
+            if (introCTRL.Config.ShowPanelOfPlayList)
                 ShowFormPL();
-            if (introCTRL.ConfigList.ShowPanelOfSetIntroCondition)
+            if (introCTRL.Config.ShowPanelOfSetIntroCondition)
                 ShowFormSetting();
         }
         Calrero.IO.DataSaveLoad<Config> dataSave;
@@ -864,8 +864,8 @@ namespace IntroTunes
             if (introCTRL != null)
                 if (WindowState == FormWindowState.Normal)
                 {
-                    introCTRL.ConfigList.LocationOfMainWindow = Location;
-                    introCTRL.ConfigList.SizeOfMainWindow = Size;
+                    introCTRL.Config.LocationOfMainWindow = Location;
+                    introCTRL.Config.SizeOfMainWindow = Size;
                 }
         }
 
@@ -878,7 +878,7 @@ namespace IntroTunes
 
         private void 常に手前に表示AToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            introCTRL.ConfigList.AlwaysFront = 常に手前に表示AToolStripMenuItem.Checked;
+            introCTRL.Config.AlwaysFront = 常に手前に表示AToolStripMenuItem.Checked;
             RenewFormTopMost();
         }
 
@@ -894,22 +894,22 @@ namespace IntroTunes
 
         private void 曲の情報IToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            introCTRL.ConfigList.ShowTrackInfo = 曲の情報IToolStripMenuItem.Checked;
+            introCTRL.Config.ShowTrackInfo = 曲の情報IToolStripMenuItem.Checked;
 
             RenewFormPanelShowing();
         }
 
         private void 過去の再生PToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            introCTRL.ConfigList.ShowPastPlayInfo = 過去の再生PToolStripMenuItem.Checked;
+            introCTRL.Config.ShowPastPlayInfo = 過去の再生PToolStripMenuItem.Checked;
 
             RenewFormPanelShowing();
         }
 
         private void RenewFormPanelShowing()
         {
-            panelPastPlay.Visible = introCTRL.ConfigList.ShowPastPlayInfo;
-            panelTrackInfo.Visible = introCTRL.ConfigList.ShowTrackInfo;
+            panelPastPlay.Visible = introCTRL.Config.ShowPastPlayInfo;
+            panelTrackInfo.Visible = introCTRL.Config.ShowTrackInfo;
             // The panels are docked to the top, so hiding one lifts panelControl. The window
             // height then follows its bottom edge.
             ClientSize = new Size(ClientSize.Width, panelControl.Bottom);

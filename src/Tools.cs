@@ -397,7 +397,7 @@ namespace IntroTunes
 
 			//イベント追加
 			Pladd.PlayListRenewed += new EventHandler(Pladd_PlayListRenewed);
-			this.introCTRL.ConfigList.SizeOfPlayListPanel = this.Size;
+			this.introCTRL.Config.SizeOfPlayListPanel = this.Size;
 
 			ReWriteRate();
 		}

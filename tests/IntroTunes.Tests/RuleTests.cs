@@ -19,7 +19,7 @@ namespace IntroTunes.Tests
         public RuleTests()
         {
             intro = new IntroControler(player, new FakeProcess());
-            intro.ConfigList = new Config { ToPlayStartPos = 20, ToPlayEndPos = 10 };
+            intro.Config = new Config { ToPlayStartPos = 20, ToPlayEndPos = 10 };
         }
 
         [Theory]
@@ -34,9 +34,9 @@ namespace IntroTunes.Tests
         [InlineData(PositionMode.ToEnd, LengthMode.SetLength, 30, 5, 0, 0)]
         public void TrackSwitchSeeksToTheExcerptWindow(PositionMode position, LengthMode length, int fixedLength, int duration, int start, int end)
         {
-            intro.ConfigList.PositionMode = position;
-            intro.ConfigList.LengthMode = length;
-            intro.ConfigList.FixedLength = fixedLength;
+            intro.Config.PositionMode = position;
+            intro.Config.LengthMode = length;
+            intro.Config.FixedLength = fixedLength;
             intro.Enabled = true;
             player.SwitchTo(duration);
             Assert.Equal(start, intro.StartOfIntroOfThisTrack);
@@ -48,10 +48,10 @@ namespace IntroTunes.Tests
         [Fact]
         public void RandomModesDrawWithinTheirBounds()
         {
-            intro.ConfigList.LengthRandomMin = 10;
-            intro.ConfigList.LengthRandomMax = 20;
-            intro.ConfigList.LengthMode = LengthMode.RanDom;
-            intro.ConfigList.PositionMode = PositionMode.RanDom;
+            intro.Config.LengthRandomMin = 10;
+            intro.Config.LengthRandomMax = 20;
+            intro.Config.LengthMode = LengthMode.RanDom;
+            intro.Config.PositionMode = PositionMode.RanDom;
             intro.Enabled = true;
             for (int i = 0; i < 50; i++)
             {
@@ -62,7 +62,7 @@ namespace IntroTunes.Tests
             }
 
             // Both ends of the range are drawn.
-            intro.ConfigList.LengthRandomMin = 19;
+            intro.Config.LengthRandomMin = 19;
             var lengths = new SortedSet<int>();
             for (int i = 0; i < 50; i++)
             {
@@ -72,14 +72,14 @@ namespace IntroTunes.Tests
             Assert.Equal(new[] { 19, 20 }, lengths);
 
             // Without an upper limit the length may take the whole window.
-            intro.ConfigList.PositionMode = PositionMode.FromStart;
-            intro.ConfigList.LengthRandomMaxIsInf = true;
-            intro.ConfigList.LengthRandomMin = 200;
+            intro.Config.PositionMode = PositionMode.FromStart;
+            intro.Config.LengthRandomMaxIsInf = true;
+            intro.Config.LengthRandomMin = 200;
             player.SwitchTo(240);
             Assert.InRange(intro.EndOfIntroOfThisTrack, 220, 229);
 
             // A minimum above the bound gives an empty excerpt.
-            intro.ConfigList.LengthRandomMaxIsInf = false;
+            intro.Config.LengthRandomMaxIsInf = false;
             player.SwitchTo(240);
             Assert.Equal(intro.StartOfIntroOfThisTrack, intro.EndOfIntroOfThisTrack);
         }
@@ -145,8 +145,8 @@ namespace IntroTunes.Tests
             var volume = new VolumeControler(intro, player, new FakeProcess());
             var fading = new FadingControl(volume, intro, player, new FakeProcess());
             volume.FadingControlInstance = fading;
-            intro.ConfigList.FadingEnabled = true;
-            intro.ConfigList.FadeInTime = 1;
+            intro.Config.FadingEnabled = true;
+            intro.Config.FadeInTime = 1;
             intro.Enabled = true;
             player.Playing = true;
             volume.Volume = 100;

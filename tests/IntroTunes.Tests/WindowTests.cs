@@ -33,7 +33,7 @@ namespace IntroTunes.Tests
 
         static Config ConfigOf(MainForm form)
         {
-            return Ui.Field<IntroControler>(form, "introCTRL").ConfigList;
+            return Ui.Field<IntroControler>(form, "introCTRL").Config;
         }
 
         static Config SavedConfig()
