@@ -9,7 +9,7 @@ using Xunit;
 namespace IntroTunes.Tests
 {
     /// <summary>
-    /// The rules that the player jobs rest on, with the player and its process as test doubles.
+    /// The excerpt, volume, fade and config rules, with the player and its process as test doubles.
     /// </summary>
     public class RuleTests
     {

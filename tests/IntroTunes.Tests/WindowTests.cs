@@ -12,8 +12,9 @@ using Xunit;
 namespace IntroTunes.Tests
 {
     /// <summary>
-    /// The jobs that run here, through MainForm and its panels as the program joins them. The test
-    /// command gives the run an empty home folder and an empty registry, so no player is installed.
+    /// The window, its panels, the config and the error log, through MainForm as Main opens it.
+    /// The test command gives the run an empty home folder and an empty registry, so no player is
+    /// installed.
     /// </summary>
     public class WindowTests
     {
